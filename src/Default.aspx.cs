@@ -74,7 +74,7 @@ public partial class Default : System.Web.UI.Page
             {
                 dayInc++;
             }
-            DT.Rows.Add(i, "Item" + i.ToString(), DateTime.Now.AddDays(dayInc));
+            DT.Rows.Add(i, "Item" + i.ToString(), DateTime.Today.AddDays(dayInc));
         }
         RadGrid1.DataSource = DT;
     }
